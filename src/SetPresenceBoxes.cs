@@ -1,0 +1,29 @@
+using UnityEngine;
+using DiscordPresence;
+
+public class SetPresenceBoxes : MonoBehaviour
+{
+    public string stateL; 
+    public string detailsL;
+    /// <summary>
+    /// Fires for any collider entering the trigger, so each zone overwrites the status with its own
+    /// detailsL and stateL.
+    /// </summary>
+    private void OnTriggerEnter(Collider other){ //a script for setting the rich presence data when you enter a bounding box
+        string state = stateL;
+        //state is the small line under the details
+        PresenceManager.UpdatePresence(detailsL, state, -1L, -1L, null, null, null, null, null, -1, -1, null, null, null);
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
