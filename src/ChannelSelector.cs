@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Photon.Chat.Demo;
 
 /// <summary>
 ///     An individual button in the Channel Selector scroll view.
