@@ -67,15 +67,13 @@ public class ElevatorDown : MonoBehaviour
             {
                 activateOpen = true;
                 down = false;
+                seconds = 0;
+                timer = 0;
             }
         }
 
         if(activateOpen == true)
         {
-            // Resetting timer every frame keeps seconds at one frame's delta, so this phase runs
-            // while deltaTime is below one second.
-            seconds = 0;
-            timer = 0;
             rightDoor.transform.RotateAround(center.transform.position, Vector3.up, Time.deltaTime * orbitspeed);
             leftDoor.transform.RotateAround(center.transform.position, Vector3.up, Time.deltaTime * negorbitspeed);
             timer += Time.deltaTime;

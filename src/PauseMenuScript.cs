@@ -15,7 +15,7 @@ public class PauseMenuScript : MonoBehaviour
 
     public void ResumeGame()
     {
-
+        GameObject.Find("Camera").GetComponent<MouseLook>().enablePause();
     }
 
     public void OptionsMenu()

@@ -20,6 +20,6 @@ public class TradeButtonsVisible : MonoBehaviour
         this.gameObject.transform.localScale = new Vector3(1, 1, 1);
     }
     public void setInvisible(){
-    
+        this.gameObject.transform.localScale = new Vector3(0, 0, 0);
     }
 }

@@ -49,6 +49,8 @@ public class ForestTests : GameTest
         Assert.Equal((0f, 1f), (Scale("PauseMenu").x, Scale("PauseOptions").x));
         Run("down Escape", "frame");
         Assert.Equal((1f, 0f, CursorLockMode.Locked), (Time.timeScale, Scale("PauseMenu").x, Cursor.lockState));
+        Run("down Escape", "frame", "send PauseMenu ResumeGame", "frame");
+        Assert.Equal((1f, 0f, CursorLockMode.Locked), (Time.timeScale, Scale("PauseMenu").x, Cursor.lockState));
 
         Run("send PauseMenu ExitToMainMenu", "frame");
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
@@ -91,6 +93,8 @@ public class ForestTests : GameTest
 
         Run("send Hagrid TradePressed", "send ButtonsEmpty setVisible");
         Assert.Equal((0f, 0f, 1f), (Scale("Hagrid").x, Get<Interactible>("Hagrid").radius, Scale("ButtonsEmpty").x));
+        Run("send ButtonsEmpty setInvisible");
+        Assert.Equal(0, Scale("ButtonsEmpty").x);
     }
 
     [Fact]
@@ -139,8 +143,8 @@ public class ForestTests : GameTest
         Run("enter DoorClose", "frame 61");
         Assert.InRange((door.rotation.eulerAngles.y + 1) % 360, 0, 2);
         Assert.InRange(Program.Named("Elevator").transform.position.y, -0.5f, -0.1f);
-        Run("enter StopElevatorCube Elevator", "frame 30");
-        Assert.True(door.rotation.eulerAngles.y > 30);
+        Run("enter StopElevatorCube Elevator", "frame 70");
+        Assert.InRange(door.rotation.eulerAngles.y, 67, 70);
     }
 
     [Fact]
