@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Newtonsoft.Json;
+using Photon.Pun;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -30,8 +33,15 @@ public static class Program
         }
     }
 
+    /// <summary>
+    /// PhotonServerSettings.json in the working directory, if there, stands for the project's Photon settings asset.
+    /// </summary>
     public static void Boot()
     {
+        if (File.Exists("PhotonServerSettings.json"))
+        {
+            JsonConvert.PopulateObject(File.ReadAllText("PhotonServerSettings.json"), PhotonNetwork.PhotonServerSettings.AppSettings);
+        }
         Scenes.Register();
         Engine.LoadScene(0);
     }

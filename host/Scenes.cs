@@ -1,3 +1,5 @@
+using Photon.Chat.Demo;
+using Photon.Pun;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.UI;
@@ -11,6 +13,7 @@ public static class Scenes
     {
         Engine.scenes[0] = Menu;
         Engine.scenes[1] = Forest;
+        PhotonNetwork.Prefabs["GuestPlayer"] = GuestPlayer;
     }
 
     static GameObject Child(string name, GameObject parent, Vector3 localPosition = default)
@@ -41,6 +44,27 @@ public static class Scenes
         songs.music.Add(new AudioClip { name = "Castle Hall" });
         new GameObject("MainMenu").AddComponent<MainMenu>();
         new GameObject("Exemple").AddComponent<Exemple>();
+
+        GameObject menu = new GameObject("MenuManager");
+        menu.AddComponent<MenuManager>().playButton = menu.AddComponent<Button>();
+        new GameObject("ChatGui").AddComponent<ChatGui>();
+        GameObject channel = new GameObject("ChannelButton");
+        Child("ChannelButtonText", channel).AddComponent<Text>();
+        channel.AddComponent<IgnoreUiRaycastWhenInactive>();
+        channel.AddComponent<ChannelSelector>().SetChannel("general");
+        GameObject checker = new GameObject("ChatAppIdLabel");
+        checker.AddComponent<ChatAppIdCheckerUI>().Description = checker.AddComponent<Text>();
+    }
+
+    static GameObject GuestPlayer()
+    {
+        GameObject guest = new GameObject("GuestPlayer");
+        GuestPlayer script = guest.AddComponent<GuestPlayer>();
+        script.controller = guest.AddComponent<CharacterController>();
+        script.groundCheck = Child("GuestGroundCheck", guest, new Vector3(0, -1, 0)).transform;
+        script.groundMask = 1 << 8;
+        script.playerName = Child("GuestLabel", guest, new Vector3(0, 1.5f, 0)).AddComponent<Text>();
+        return guest;
     }
 
     static GameObject Box(string name, Vector3 position, Vector3 size, bool isTrigger = false)
