@@ -4,8 +4,7 @@ namespace Photon.Realtime
     public enum DebugLevel
     {
         OFF,
-        ERROR,
-        INFO
+        ERROR
     }
 
     public enum ConnectionProtocol

@@ -17,10 +17,6 @@ namespace UnityEngine
             {
                 Engine.Remove(gameObject);
             }
-            else if (obj is Component component)
-            {
-                component.gameObject.components.Remove(component);
-            }
         }
 
         public static T FindObjectOfType<T>() where T : Object
