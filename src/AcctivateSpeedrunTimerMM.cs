@@ -20,6 +20,7 @@ public class AcctivateSpeedrunTimerMM : MonoBehaviour
         }
         else
         {
+            Directory.CreateDirectory(@"C:\ProgramData\Adventure");
             // Create's stream is disposed at once so the following WriteAllText can open the file.
             File.Create(@"C:\ProgramData\Adventure\Settings.json").Dispose();
             bool speedrun = false;

@@ -38,13 +38,12 @@ public class GuestPlayer : MonoBehaviourPunCallbacks
         if(!photonView.IsMine){ //basically disables movement for guests (dont need, but added very early on by accident)
             
         }else{ //we actually don't need to move guest in the first place, but the rest of the code here will have to be added to them if we want them to do other things
-            // Same sprint rule as PlayerMovementScript: release sets speed to 20, so sprinting
-            // then gives 25.
+            // Same sprint rule as PlayerMovementScript: holding shift adds 5 to the speed.
             if (Input.GetKeyDown(KeyCode.LeftShift)) {
                    speed += 5f;
                }
              if (Input.GetKeyUp(KeyCode.LeftShift)) {
-                   speed = 20f;
+                   speed -= 5f;
                }
             
             
@@ -58,12 +57,13 @@ public class GuestPlayer : MonoBehaviourPunCallbacks
             float z = Input.GetAxis("Vertical");
     
             Vector3 move = transform.right * x + transform.forward * z;
+            controller.Move(move * speed * Time.deltaTime);
     
             
             if(Input.GetButtonDown("Jump") && isGrounded){
-                // With jumpHeight 3 and gravity -9.81, the start speed is about 5.42, peaking near
-                // 1.5 units.
-                velocity.y = Mathf.Sqrt(jumpHeight * -1f * gravity);
+                // With jumpHeight 3 and gravity -9.81, the start speed is about 7.67, peaking near
+                // 3 units.
+                velocity.y = Mathf.Sqrt(jumpHeight * -2f * gravity);
             }
     
             velocity.y += gravity * Time.deltaTime;

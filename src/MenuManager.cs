@@ -23,6 +23,7 @@ public class MenuManager : MonoBehaviourPunCallbacks
     public void Play()
     {
         string username = System.Environment.UserName;
+        PhotonNetwork.NickName = username;
         PhotonNetwork.JoinRandomRoom();
     }
 

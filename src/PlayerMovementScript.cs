@@ -43,9 +43,7 @@ public class PlayerMovementScript : MonoBehaviourPunCallbacks
                speed += 5f;
            }
          if (Input.GetKeyUp(KeyCode.LeftShift)) {
-               // Release sets speed to 20 whatever it was, so after the first sprint walking is 20
-               // and sprinting is 25.
-               speed = 20f;
+               speed -= 5f;
            }
         
         
@@ -66,9 +64,9 @@ public class PlayerMovementScript : MonoBehaviourPunCallbacks
         }
 
         if(Input.GetButtonDown("Jump") && isGrounded){
-            // With jumpHeight 3 and gravity -9.81, the start speed is sqrt(29.43) ≈ 5.42, peaking
-            // near 1.5 units.
-            velocity.y = Mathf.Sqrt(jumpHeight * -1f * gravity); //controls the amount of gravity applied and the max height of the jump.
+            // With jumpHeight 3 and gravity -9.81, the start speed is sqrt(58.86) ≈ 7.67, peaking
+            // near 3 units.
+            velocity.y = Mathf.Sqrt(jumpHeight * -2f * gravity); //controls the amount of gravity applied and the max height of the jump.
         }
 
         // Gravity accumulates every frame; landing resets it to -2.

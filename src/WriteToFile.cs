@@ -23,8 +23,8 @@ public class WriteToFile : MonoBehaviour
     public void write()
     {
         string serializedInventory = JsonConvert.SerializeObject(Inventory);
-        // Overwrites the whole file with a JSON array; an empty list writes []. Throws if the
-        // folder is missing.
+        // Overwrites the whole file with a JSON array; an empty list writes [].
+        Directory.CreateDirectory(@"C:\ProgramData\Adventure");
         File.WriteAllText(@"C:\ProgramData\Adventure\Inventory.json", serializedInventory);
     }
 }

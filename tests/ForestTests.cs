@@ -21,12 +21,12 @@ public class ForestTests : GameTest
         Assert.Equal("In forest", PresenceManager.detail);
         Run("axis Vertical 1", "frame 10");
         Assert.Equal(2.4, Player.position.z, 2);
-        Run("down LeftShift", "frame 10", "up LeftShift", "axis Vertical 0");
-        Assert.Equal(5.8, Player.position.z, 2);
+        Run("down LeftShift", "frame 10", "up LeftShift", "frame 10", "axis Vertical 0");
+        Assert.Equal(8.2, Player.position.z, 2);
 
         Run("down Space", "frame 20");
         Assert.True(Player.position.y > 2);
-        Run("frame 60");
+        Run("frame 80");
         Assert.Equal(1, Player.position.y, 3);
     }
 

@@ -21,8 +21,10 @@ public class NetworkTests : GameTest
         PhotonNetwork.NickName = "";
         Run("send PauseMenu ExitToMainMenu", "frame 2", "send MenuManager Play", "frame 600");
         guest = GameObject.Find("GuestPlayer(Clone)");
-        Assert.Equal("", PhotonNetwork.NickName);
+        Assert.Equal(System.Environment.UserName, PhotonNetwork.NickName);
         Assert.Equal(new Vector3(30, 1, 35), guest.transform.position);
+        Run("axis Vertical 1", "frame 10", "down LeftShift", "frame 10", "up LeftShift", "frame 10", "axis Vertical 0");
+        Assert.Equal(43.2, guest.transform.position.z, 2);
         Run("down Space", "frame 10");
         Assert.True(guest.transform.position.y > 1.5f);
     }
