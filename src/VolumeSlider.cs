@@ -12,9 +12,8 @@ public class VolumeSlider : MonoBehaviour
 
     public void setValue(float input)
     {
-        float normalizedValue = input;
-        mixer.SetFloat("volume", normalizedValue);
-        txt.text = normalizedValue.ToString();
+        mixer.SetFloat("volume", input);
+        txt.text = input.ToString();
     }
 
     // Start is called before the first frame update
