@@ -31,9 +31,8 @@ public class PlayerMovementScript : MonoBehaviourPunCallbacks
         updatePresence("", "In forest");
     }
 
-    public void updatePresence(string stateI, string detailI){
-        string state = stateI;
-        PresenceManager.UpdatePresence(detailI, state, -1L, -1L, null, null, null, null, null, -1, -1, null, null, null);
+    public void updatePresence(string state, string detail){
+        PresenceManager.UpdatePresence(detail, state);
     }
 
     //Deals with movement, speed when shift is held down/not held down, gravity and jumping

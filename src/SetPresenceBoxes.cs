@@ -10,9 +10,8 @@ public class SetPresenceBoxes : MonoBehaviour
     /// detailsL and stateL.
     /// </summary>
     private void OnTriggerEnter(Collider other){ //a script for setting the rich presence data when you enter a bounding box
-        string state = stateL;
         //state is the small line under the details
-        PresenceManager.UpdatePresence(detailsL, state, -1L, -1L, null, null, null, null, null, -1, -1, null, null, null);
+        PresenceManager.UpdatePresence(detailsL, stateL);
     }
 
     // Start is called before the first frame update

@@ -8,7 +8,7 @@ namespace DiscordPresence
         public static string detail;
         public static string state;
 
-        public static void UpdatePresence(string detail, string state = null, long start = -1L, long end = -1L, string largeKey = null, string largeText = null, string smallKey = null, string smallText = null, string partyId = null, int size = -1, int max = -1, string match = null, string join = null, string spectate = null)
+        public static void UpdatePresence(string detail, string state = null)
         {
             PresenceManager.detail = detail;
             PresenceManager.state = state;
