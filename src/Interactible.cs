@@ -71,8 +71,8 @@ public class Interactible : MonoBehaviour
                     goldCoinButtons.transform.localScale = new Vector3(1, 1, 1);
                     gameObjectName.text = "Hagrid";
                     GameObject obj = GameObject.Find("Camera");
-                    MouseLook var = obj.GetComponent<MouseLook>();
-                    var.inTrade = true;
+                    MouseLook cameraLook = obj.GetComponent<MouseLook>();
+                    cameraLook.inTrade = true;
                     isVisible.visible = true;
                     localhagrid.DisplayNextSentence();
                     tradeButton.transform.localScale = new Vector3(1, 1, 1);

@@ -30,11 +30,11 @@ public class TradeButton : MonoBehaviour
             GameObject GO = GameObject.Find("Camera");
             GameObject scripts = GameObject.Find("First Person Player");
             MouseLook script = GO.GetComponent<MouseLook>();
-            PlayerMovementScript a = scripts.GetComponent<PlayerMovementScript>();
+            PlayerMovementScript playerMovement = scripts.GetComponent<PlayerMovementScript>();
             // Both flags must be cleared, since MouseLook sets the player's flag every frame while
             // its own is true.
             script.inTrade = false;
-            a.inTrade = false; //enable player rotation (stop player rotation when trading)
+            playerMovement.inTrade = false; //enable player rotation (stop player rotation when trading)
             Debug.Log("Traded with Hagrid successfully!");
 
             GameObject go = GameObject.Find("DialagueBoxEmpty"); 

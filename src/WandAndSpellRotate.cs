@@ -37,17 +37,17 @@ public class WandAndSpellRotate : MonoBehaviour
     public void visible() 
     {
         GameObject obj = GameObject.Find("Camera");
-        MouseLook var = obj.GetComponent<MouseLook>();
+        MouseLook cameraLook = obj.GetComponent<MouseLook>();
         if (gameObject.name == "SpellEmpty")
         {
             gameObject.transform.localScale = new Vector3(1, 1, 1);
-            var.isPaused = false;
+            cameraLook.isPaused = false;
         }
         else if(gameObject.name == "Wand")
         {
             // The Wand has its own non-unit scale; setting 1 would shrink it.
             gameObject.transform.localScale = new Vector3(3.6518912f, 3.6518915f, 3.6518912f);
-            var.isPaused = false;
+            cameraLook.isPaused = false;
         } 
         else
         {
