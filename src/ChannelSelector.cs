@@ -22,7 +22,7 @@ public class ChannelSelector : MonoBehaviour, IPointerClickHandler
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
-        var chatNewComponent = FindObjectOfType<ChatGui>();
-        chatNewComponent.ShowChannel(Channel);
+        var chatGui = FindObjectOfType<ChatGui>();
+        chatGui.ShowChannel(Channel);
     }
 }
